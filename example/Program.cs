@@ -83,6 +83,11 @@ public static class Program
 			if (!EngineHost.keys.Remove (key))
 				EngineHost.keys.Add (key);
 			return true;
+		case "goal":
+			if (words.Length != 1 || gc == null)
+				return false;
+			Scenes.Goal ();
+			return true;
 		case "fall":
 			if (EngineHost.current != 4)
 				return false;

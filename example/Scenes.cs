@@ -66,6 +66,9 @@ public static class Scenes
 		tm.pause = false;
 		gc.rccmaincamera = new GameObject ("rccmaincamera");
 		gc.rccmaincamera.AddComponent<RCCCarCamera> ();
+		gc.trigringobj = new GameObject ("trigringobj");
+		gc.trigringobj.AddComponent<Collider> ();
+		gc.trigringobj.AddComponent<leveltrigger> ();
 		Fill (gc);
 	}
 
@@ -107,6 +110,13 @@ public static class Scenes
 	{
 		PlayerPrefs.SetInt ("levelConditions", n);
 		SceneManager.LoadScene ("3");
+	}
+
+	// The current car enters the goal trigger.
+	public static void Goal ()
+	{
+		var gc = Find<gamecntroler> ();
+		gc.trigringobj.SendMessage ("OnTriggerEnter", gc.Main_player.GetComponent<Collider> ());
 	}
 
 	// The player falls into the Restarter's trigger.

@@ -568,6 +568,7 @@ public class gamecntroler : MonoBehaviour
 		// Runs for every level value, including ones no block matched.
 		AdsManager.Instance.HideBanner();
 		AdsManager.Instance.ShownativeaddsmallBottomCentre ();
+		StartCoroutine ("waitforthreescnd", 3f);
 
 	}
 

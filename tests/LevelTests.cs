@@ -25,4 +25,60 @@ public class LevelTests
 		Assert.True (gc.leftbtn.activeSelf && gc.rightbtn.activeSelf && gc.btnsteering.activeSelf);
 		Assert.False (gc.btntouch.activeSelf);
 	}
+
+	[Fact]
+	public void PlacementIsDoneAgainThreeSecondsIn ()
+	{
+		var gc = Play.Level (2);
+		gc.Main_player.transform.position = new Vector3 (5f, 5f, 5f);
+		Scenes.Wait (2.9f);
+		Assert.Equal ("(5, 5, 5)", gc.Main_player.transform.position.ToString ());
+		Scenes.Wait (0.2f);
+		Assert.Equal ("(1.23, 1.7, 0.1)", gc.Main_player.transform.position.ToString ());
+	}
+
+	[Fact]
+	public void ReachingTheGoalCompletesTheLevelAndUnlocksTheNext ()
+	{
+		var gc = Play.Level (1);
+		Scenes.Goal ();
+		Assert.True (gc.levlecompletedialog.activeSelf);
+		Assert.False (gc.levleallgamecomplet.activeSelf || gc.pausebtn.activeSelf);
+		Assert.False (gc.levelcompltchk || gc.timeoverchk || gc.gameoverchk || gc.pausechk);
+		Assert.True (gc.Main_player.GetComponent<Rigidbody> ().isKinematic);
+		Assert.True (gc.timemangerobj.GetComponent<timeManager> ().pause);
+		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Level"));
+	}
+
+	[Fact]
+	public void ReplayingAnEarlierLevelLeavesLevelAsItIs ()
+	{
+		var gc = Play.Level (3);
+		PlayerPrefs.SetInt ("Level", 5);
+		Scenes.Goal ();
+		Assert.True (gc.levlecompletedialog.activeSelf);
+		Assert.Equal (5, PlayerPrefs.GetInt ("Level"));
+	}
+
+	[Fact]
+	public void TheGoalDoesNothingWhilePaused ()
+	{
+		var gc = Play.Level (1);
+		gc.btnpause ();
+		Scenes.Goal ();
+		Assert.False (gc.levlecompletedialog.activeSelf);
+		Assert.Equal (1, PlayerPrefs.GetInt ("Level"));
+	}
+
+	[Fact]
+	public void TheLastLevelShowsTheAllLevelsCompleteDialog ()
+	{
+		var gc = Play.Level (16);
+		PlayerPrefs.SetInt ("Level", 16);
+		Scenes.Goal ();
+		Assert.True (gc.levleallgamecomplet.activeSelf);
+		Assert.False (gc.levlecompletedialog.activeSelf);
+		Assert.Equal (17, PlayerPrefs.GetInt ("Level"));
+	}
 }
