@@ -27,4 +27,17 @@ public class StandardAssetsTests
 		Scenes.Wait (1f);
 		Assert.Equal (13f, player.position.x, 2);
 	}
+
+	[Fact]
+	public void TheRestarterReloadsTheSceneForThePlayerOnly ()
+	{
+		var player = Player ();
+		Scenes.Object ("Restarter").SendMessage ("OnTriggerEnter2D", new GameObject ("rock").AddComponent<Collider2D> ());
+		EngineHost.Step (Scenes.frame);
+		Assert.Same (player, Scenes.Object ("Player").transform);
+		Scenes.Fall ();
+		EngineHost.Step (Scenes.frame);
+		Assert.Equal (4, EngineHost.current);
+		Assert.NotSame (player, Scenes.Object ("Player").transform);
+	}
 }
