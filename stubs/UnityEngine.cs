@@ -337,7 +337,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame of dt seconds: Start, Update and FixedUpdate on active behaviours, then the
-		/// coroutines and Invokes that are due. A scene load asked for takes effect at the frame's end.
+		/// coroutines and Invokes that are due. A scene load takes effect at the end of the frame that asked
+		/// for it; one asked for between frames (a click), at the start of the next.
 		/// </summary>
 		public static void Step (float dt)
 		{
