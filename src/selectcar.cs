@@ -418,7 +418,7 @@ public class selectcar : MonoBehaviour {
 	{
 		if(i==2)
 		{
-			if(PlayerPrefs.GetInt(CAR2_UNLOCKED)==1)
+			if(PlayerPrefs.GetInt(CAR2_UNLOCKED)==0)
 			{
 				
 				lock_show();
@@ -439,7 +439,7 @@ public class selectcar : MonoBehaviour {
 		if(a!=0)
 		{
 			
-			i--;
+			back();
 			
 			if(i==0){
 				lock_main.SetActive(false);
@@ -580,9 +580,9 @@ public class selectcar : MonoBehaviour {
 			
 			car1.SetActive (false);
 			car.SetActive (true);
-			speed1.value = 80;
-			stering1.value = 70; 
-			break1is.value = 60; 
+			speed1.value = 60;
+			stering1.value = 50; 
+			break1is.value = 40; 
 			next1.SetActive(true);
 			back1.SetActive(false);
 		}

@@ -47,6 +47,24 @@ public class CarSelectionTests
 	}
 
 	[Fact]
+	public void BackxxxShowsThePreviousCarWithItsLockStatsAndCarsno ()
+	{
+		var sc = Play.CarSelection ();
+		PlayerPrefs.SetInt ("CAR2_asd", 1);
+		for (int i = 0; i < 4; i++)
+			sc.next ();
+		sc.backxxx ();
+		Assert.True (sc.car3.activeSelf && sc.next1.activeSelf);
+		Assert.False (sc.car4.activeSelf);
+		Assert.Equal (new [] { 90f, 80f, 70f }, new [] { sc.speed1.value, sc.stering1.value, sc.break1is.value });
+		sc.backxxx ();
+		sc.backxxx ();
+		Assert.Equal (1, GameManager.instance.carsno);
+		Assert.True (sc.car1.activeSelf && sc.select1.activeSelf);
+		Assert.False (sc.car2.activeSelf || sc.car3.activeSelf || sc.lock_main.activeSelf || sc.adbutt.activeSelf);
+	}
+
+	[Fact]
 	public void AdButtonOnlineUnlocksTheShownCarOnlyInOrder ()
 	{
 		var sc = Play.CarSelection ();
