@@ -119,7 +119,7 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 90;
-			(levelsdata [0]).SetActive (true);
+			levelsdata [0].SetActive (true);
 
 			// The time limit is in the units timeManager uses. Limits rise from 90 for level 1 to
 			// 240 for level 16.
@@ -150,8 +150,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 80;
-			(levelsdata [0]).SetActive (false);
-			(levelsdata [1]).SetActive (true);
+			levelsdata [0].SetActive (false);
+			levelsdata [1].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -183,8 +183,8 @@ public class gamecntroler : MonoBehaviour
 			
 
 			leveltime = 95;
-			(levelsdata [1]).SetActive (false);
-			(levelsdata [2]).SetActive (true);
+			levelsdata [1].SetActive (false);
+			levelsdata [2].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -213,8 +213,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 100;
-			(levelsdata [2]).SetActive (false);
-			(levelsdata [3]).SetActive (true);
+			levelsdata [2].SetActive (false);
+			levelsdata [3].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -242,8 +242,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 100;
-			(levelsdata [3]).SetActive (false);
-			(levelsdata [4]).SetActive (true);
+			levelsdata [3].SetActive (false);
+			levelsdata [4].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -272,8 +272,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 110;
-			(levelsdata [4]).SetActive (false);
-			(levelsdata [5]).SetActive (true);
+			levelsdata [4].SetActive (false);
+			levelsdata [5].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -301,8 +301,8 @@ public class gamecntroler : MonoBehaviour
 		
 
 			leveltime = 115;
-			(levelsdata [5]).SetActive (false);
-			(levelsdata [6]).SetActive (true);
+			levelsdata [5].SetActive (false);
+			levelsdata [6].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -327,8 +327,8 @@ public class gamecntroler : MonoBehaviour
 		
 
 			leveltime = 120;
-			(levelsdata [6]).SetActive (false);
-			(levelsdata [7]).SetActive (true);
+			levelsdata [6].SetActive (false);
+			levelsdata [7].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -353,8 +353,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 150;
-			(levelsdata [7]).SetActive (false);
-			(levelsdata [8]).SetActive (true);
+			levelsdata [7].SetActive (false);
+			levelsdata [8].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -379,8 +379,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 160;
-			(levelsdata [8]).SetActive (false);
-			(levelsdata [9]).SetActive (true);
+			levelsdata [8].SetActive (false);
+			levelsdata [9].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -405,8 +405,8 @@ public class gamecntroler : MonoBehaviour
 		
 
 			leveltime = 170;
-			(levelsdata [9]).SetActive (false);
-			(levelsdata [10]).SetActive (true);
+			levelsdata [9].SetActive (false);
+			levelsdata [10].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -432,8 +432,8 @@ public class gamecntroler : MonoBehaviour
 		
 
 			leveltime = 180;
-			(levelsdata [10]).SetActive (false);
-			(levelsdata [11]).SetActive (true);
+			levelsdata [10].SetActive (false);
+			levelsdata [11].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -459,8 +459,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 200;
-			(levelsdata [11]).SetActive (false);
-			(levelsdata [12]).SetActive (true);
+			levelsdata [11].SetActive (false);
+			levelsdata [12].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -489,8 +489,8 @@ public class gamecntroler : MonoBehaviour
 		
 
 			leveltime = 220;
-			(levelsdata [12]).SetActive (false);
-			(levelsdata [13]).SetActive (true);
+			levelsdata [12].SetActive (false);
+			levelsdata [13].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 		
@@ -515,8 +515,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 230;
-			(levelsdata [13]).SetActive (false);
-			(levelsdata [14]).SetActive (true);
+			levelsdata [13].SetActive (false);
+			levelsdata [14].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
@@ -546,8 +546,8 @@ public class gamecntroler : MonoBehaviour
 
 
 			leveltime = 240;
-			(levelsdata [14]).SetActive (false);
-			(levelsdata [15]).SetActive (true);
+			levelsdata [14].SetActive (false);
+			levelsdata [15].SetActive (true);
 
 			timemangerobj.GetComponent<timeManager> ().LevelTime = leveltime;
 
