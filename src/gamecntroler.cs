@@ -50,7 +50,7 @@ public class gamecntroler : MonoBehaviour
 	public GameObject trigringobj;
 	private int playerindex;
 	public GameObject pausebtn;
-	int valueis;
+	int levelno;
 	void Start ()
 	{
 		campostion = true;
@@ -59,8 +59,8 @@ public class gamecntroler : MonoBehaviour
 		
 		// "levelConditions" picks which level block below runs (1 to 16). When the key is missing
 		// it reads 0, no block matches, and no level data, time limit or start spot is set.
-		valueis = PlayerPrefs.GetInt ("levelConditions");
-		levelnois.text = "   " + valueis;
+		levelno = PlayerPrefs.GetInt ("levelConditions");
+		levelnois.text = "   " + levelno;
 		camera1show.SetActive (true);
 
 		// carsno indexes Mainplayer directly, so it must be below Mainplayer.Length or an
@@ -114,7 +114,7 @@ public class gamecntroler : MonoBehaviour
 		// Each level block turns off the previous levelsdata entry and turns on its own. Level N
 		// uses levelsdata[N-1], so levelsdata needs at least 16 entries. Only entry N-2 is turned
 		// off, so any other entry left active in the scene stays active.
-		if (valueis == 1) {
+		if (levelno == 1) {
 		
 
 
@@ -145,7 +145,7 @@ public class gamecntroler : MonoBehaviour
 
 		}
 
-		if (valueis == 2) {
+		if (levelno == 2) {
 			
 
 
@@ -179,7 +179,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 3) {
+		if (levelno == 3) {
 			
 
 			leveltime = 95;
@@ -208,7 +208,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 4) {
+		if (levelno == 4) {
 
 
 
@@ -237,7 +237,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 5) {
+		if (levelno == 5) {
 		
 
 
@@ -267,7 +267,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 6) {
+		if (levelno == 6) {
 			
 
 
@@ -297,7 +297,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 7) {
+		if (levelno == 7) {
 		
 
 			leveltime = 115;
@@ -323,7 +323,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 8) {
+		if (levelno == 8) {
 		
 
 			leveltime = 120;
@@ -348,7 +348,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 9) {
+		if (levelno == 9) {
 			
 
 
@@ -374,7 +374,7 @@ public class gamecntroler : MonoBehaviour
 
 		}
 
-		if (valueis == 10) {
+		if (levelno == 10) {
 			
 
 
@@ -401,7 +401,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 11) {
+		if (levelno == 11) {
 		
 
 			leveltime = 170;
@@ -428,7 +428,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 12) {
+		if (levelno == 12) {
 		
 
 			leveltime = 180;
@@ -454,7 +454,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 13) {
+		if (levelno == 13) {
 			
 
 
@@ -485,7 +485,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 14) {
+		if (levelno == 14) {
 		
 
 			leveltime = 220;
@@ -510,7 +510,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 15) {
+		if (levelno == 15) {
 		
 
 
@@ -541,7 +541,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 16) {
+		if (levelno == 16) {
 		
 
 
@@ -588,7 +588,7 @@ public class gamecntroler : MonoBehaviour
 		levelstartchk = true;
 		ScaleChangetoOne ();
 
-		if (valueis == 1) {
+		if (levelno == 1) {
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
 			rccmaincamera.GetComponent<RCCCarCamera> ().playerCar = Main_player.transform;
@@ -600,7 +600,7 @@ public class gamecntroler : MonoBehaviour
 
 		}
 
-		if (valueis == 2 && levelstartchk == true) {
+		if (levelno == 2 && levelstartchk == true) {
 			AudioListener.pause = false;
 			rccmaincamera.GetComponent<RCCCarCamera> ().playerCar = Main_player.transform;
 			Main_player.SetActive (true);
@@ -615,7 +615,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 3 && levelstartchk == true) {
+		if (levelno == 3 && levelstartchk == true) {
 			Main_player.SetActive (true);
 
 			AudioListener.pause = false;
@@ -631,7 +631,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 4 && levelstartchk == true) {
+		if (levelno == 4 && levelstartchk == true) {
 
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -646,7 +646,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 5 && levelstartchk == true) {
+		if (levelno == 5 && levelstartchk == true) {
 			
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -662,7 +662,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 6 && levelstartchk == true) {
+		if (levelno == 6 && levelstartchk == true) {
 			
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -677,7 +677,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 7 && levelstartchk == true) {
+		if (levelno == 7 && levelstartchk == true) {
 		
 			Main_player.SetActive (true);
 
@@ -694,7 +694,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 8 && levelstartchk == true) {
+		if (levelno == 8 && levelstartchk == true) {
 			
 			Main_player.SetActive (true);
 
@@ -712,7 +712,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 9 && levelstartchk == true) {
+		if (levelno == 9 && levelstartchk == true) {
 			
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -729,7 +729,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 10 && levelstartchk == true) {
+		if (levelno == 10 && levelstartchk == true) {
 
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -746,7 +746,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 11 && levelstartchk == true) {
+		if (levelno == 11 && levelstartchk == true) {
 		
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -763,7 +763,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 12 && levelstartchk == true) {
+		if (levelno == 12 && levelstartchk == true) {
 			
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -779,7 +779,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 13 && levelstartchk == true) {
+		if (levelno == 13 && levelstartchk == true) {
 			
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -796,7 +796,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 14 && levelstartchk == true) {
+		if (levelno == 14 && levelstartchk == true) {
 			
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
@@ -811,7 +811,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 15 && levelstartchk == true) {
+		if (levelno == 15 && levelstartchk == true) {
 		
 
 			AudioListener.pause = false;
@@ -829,7 +829,7 @@ public class gamecntroler : MonoBehaviour
 
 
 
-		if (valueis == 16 && levelstartchk == true) {
+		if (levelno == 16 && levelstartchk == true) {
 		
 			Main_player.SetActive (true);
 			AudioListener.pause = false;
