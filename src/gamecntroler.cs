@@ -1126,8 +1126,8 @@ public class gamecntroler : MonoBehaviour
 	{
 		yield return new WaitForSeconds(waitTime);
 		// Reads and writes back the same value, so "levelConditions" is left unchanged.
-		int current_level1 = PlayerPrefs.GetInt ("levelConditions");
-		PlayerPrefs.SetInt ("levelConditions", current_level1);
+		int current_level = PlayerPrefs.GetInt ("levelConditions");
+		PlayerPrefs.SetInt ("levelConditions", current_level);
 		SceneManager.LoadScene ("Main_Menu");
 	}
 
