@@ -68,14 +68,14 @@ public class selectcar : MonoBehaviour {
 		StartCoroutine (HasConnection ());
 	}
 	
-	void here()
+	void hideadbutton()
 	{
 		adbutt.SetActive(false);
 		
 	}
 	private void giveReward() {
 		adbutton();
-		here();
+		hideadbutton();
 	}
 	
 	
